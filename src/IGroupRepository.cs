@@ -1,0 +1,20 @@
+using Models.Models;
+using System.Collections.Generic;
+
+namespace Client
+{
+    /// <summary>
+    /// GetByName expects an upper-case name because only the stored value is upper-cased.
+    /// </summary>
+    public interface IGroupRepository
+    {
+        IEnumerable<Group> GetAll();
+        Group GetByName(string Name);
+        IEnumerable<Group> GetAll(int? cuurentPage, int pageSize);
+        Group GetGroup(int ID);
+        bool Add(Group group);
+        bool Update(Group group);
+        void Delete(int ID);
+        void Save();
+    }
+}

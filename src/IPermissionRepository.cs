@@ -1,0 +1,20 @@
+using Models.Models;
+using System.Collections.Generic;
+
+namespace Client
+{
+    /// <summary>
+    /// GetByName matches only when the argument is already upper case.
+    /// </summary>
+    public interface IPermissionRepository
+    {
+        IEnumerable<Permission> GetAll();
+        Permission GetByName(string Name);
+        IEnumerable<Permission> GetAll(int? cuurentPage, int pageSize);
+        Permission GetPermission(int ID);
+        bool Add(Permission Permission);
+        bool Update(Permission Permission);
+        void Delete(int ID);
+        void Save();
+    }
+}
