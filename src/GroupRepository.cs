@@ -17,9 +17,7 @@ namespace Client
 
         public Group GetByName(string Name)
         {
-            // Only the stored name is upper-cased, so the argument must already be upper case to
-            // match.
-            return dbContext.Groups.Where(p => p.Name.ToUpper() == Name).FirstOrDefault();
+            return dbContext.Groups.Where(p => p.Name.ToUpper() == Name.ToUpper()).FirstOrDefault();
         }
 
         public IEnumerable<Group> GetAll(int? currentPage, int pageSize)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Client
 {
     /// <summary>
-    /// GetByName expects an upper-case name because only the stored value is upper-cased.
+    /// GetByName matches the name whatever its case.
     /// </summary>
     public interface IGroupRepository
     {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Client
 {
     /// <summary>
-    /// GetByName matches only when the argument is already upper case.
+    /// GetByName matches the name whatever its case.
     /// </summary>
     public interface IPermissionRepository
     {

@@ -18,8 +18,7 @@ namespace Client
 
         public Permission GetByName(string Name)
         {
-            // Only the column is upper-cased; pass the name in upper case or no row matches.
-            return dbContext.Permissions.Where(p => p.Name.ToUpper() == Name).FirstOrDefault();
+            return dbContext.Permissions.Where(p => p.Name.ToUpper() == Name.ToUpper()).FirstOrDefault();
         }
 
         public IEnumerable<Permission> GetAll(int? currentPage, int pageSize)

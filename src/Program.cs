@@ -130,8 +130,6 @@ namespace Client
             };
             groupPermissionDAO.Add(groupPermission);
 
-            // The name is compared with the upper-cased column, so this mixed-case name may find
-            // nothing and make existingPermission null.
             var existingPermission = PermissionRepository.GetByName("View users");
             var groupPermissionTwo = new GroupPermission()
             {
