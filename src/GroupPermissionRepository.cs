@@ -52,8 +52,8 @@ namespace Client
             gpItem.GroupID = groupPermission.GroupID;
             gpItem.PermissionID = groupPermission.PermissionID;
             gpItem.Active = groupPermission.Active;
-            // DateCreated is reset to now on every update instead of keeping the incoming value.
-            gpItem.DateCreated = DateTime.Now;
+            // DateCreated is copied from the argument, so pass the stored value to keep it.
+            gpItem.DateCreated = groupPermission.DateCreated;
 
             Save();
 

@@ -48,8 +48,8 @@ namespace Client
             var ftItem = dbContext.Groups.FirstOrDefault(g => g.ID == group.ID);
             ftItem.Name = group.Name;
             ftItem.Active = group.Active;
-            // Overwrites DateCreated with the current time on each update.
-            ftItem.DateCreated = DateTime.Now;
+            // DateCreated is copied from the argument, so pass the stored value to keep it.
+            ftItem.DateCreated = group.DateCreated;
 
             Save();
 

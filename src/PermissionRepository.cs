@@ -49,8 +49,8 @@ namespace Client
             var ftItem = dbContext.Permissions.FirstOrDefault(p => p.ID == Permission.ID);
             ftItem.Name = Permission.Name;
             ftItem.Active = Permission.Active;
-            // DateCreated is replaced with now, not copied from the argument.
-            ftItem.DateCreated = DateTime.Now;
+            // DateCreated is copied from the argument, so pass the stored value to keep it.
+            ftItem.DateCreated = Permission.DateCreated;
 
             Save();
 

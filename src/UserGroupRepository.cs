@@ -43,7 +43,7 @@ namespace Client
             // Throws if the ID is unknown.
             var ftItem = dbContext.UserGroups.FirstOrDefault(g => g.ID == userGroup.ID);
             ftItem.Active = userGroup.Active;
-            // Unlike the group and permission repositories, the caller's DateCreated is kept.
+            // As in the other repositories, the caller's DateCreated is kept.
             ftItem.DateCreated = userGroup.DateCreated;
             ftItem.GroupID = userGroup.GroupID;
             ftItem.UserID = userGroup.UserID;

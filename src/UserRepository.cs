@@ -18,9 +18,9 @@ namespace Client
 
         public IEnumerable<User> GetAll(int? currentPage, int pageSize)
         {
-            // Ordered by first name; users sharing a first name may come back in any order across
+            // Ordered by first name, then by ID, so users sharing a first name keep their place across
             // pages.
-            var Users = dbContext.Users.OrderBy(u => u.Firstname)
+            var Users = dbContext.Users.OrderBy(u => u.Firstname).ThenBy(u => u.ID)
                                 .Skip(((currentPage ?? 1) - 1) * pageSize)
                                 .Take(pageSize);
 

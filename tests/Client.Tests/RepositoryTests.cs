@@ -53,36 +53,44 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void GroupsAreAddedReadUpdatedWithTheTimeNowAndDeleted()
+        public void GroupsAreAddedReadUpdatedKeepingTheirCreationDateAndDeleted()
         {
             var group = new Group() { Name = "Support", Active = true, DateCreated = new DateTime(2026, 2, 1) };
             new GroupRepository().Add(group);
             Assert.Equal("Support", new GroupRepository().GetGroup(group.ID).Name);
             Assert.Contains(new GroupRepository().GetAll(), g => g.ID == group.ID);
 
-            var before = DateTime.Now;
-            new GroupRepository().Update(new Group() { ID = group.ID, Name = "Service", Active = false });
+            new GroupRepository().Update(new Group()
+            {
+                ID = group.ID,
+                Name = "Service",
+                Active = false,
+                DateCreated = group.DateCreated
+            });
             var updated = new GroupRepository().GetGroup(group.ID);
-            Assert.Equal(("Service", false), (updated.Name, updated.Active));
-            Assert.InRange(updated.DateCreated, before, DateTime.Now);
+            Assert.Equal(("Service", false, new DateTime(2026, 2, 1)), (updated.Name, updated.Active, updated.DateCreated));
 
             new GroupRepository().Delete(group.ID);
             Assert.Null(new GroupRepository().GetGroup(group.ID));
         }
 
         [Fact]
-        public void PermissionsAreAddedReadUpdatedWithTheTimeNowAndDeleted()
+        public void PermissionsAreAddedReadUpdatedKeepingTheirCreationDateAndDeleted()
         {
             var permission = new Permission() { Name = "Search users", Active = true, DateCreated = new DateTime(2026, 2, 1) };
             new PermissionRepository().Add(permission);
             Assert.Equal("Search users", new PermissionRepository().GetPermission(permission.ID).Name);
             Assert.Contains(new PermissionRepository().GetAll(), p => p.ID == permission.ID);
 
-            var before = DateTime.Now;
-            new PermissionRepository().Update(new Permission() { ID = permission.ID, Name = "Find users", Active = false });
+            new PermissionRepository().Update(new Permission()
+            {
+                ID = permission.ID,
+                Name = "Find users",
+                Active = false,
+                DateCreated = permission.DateCreated
+            });
             var updated = new PermissionRepository().GetPermission(permission.ID);
-            Assert.Equal(("Find users", false), (updated.Name, updated.Active));
-            Assert.InRange(updated.DateCreated, before, DateTime.Now);
+            Assert.Equal(("Find users", false, new DateTime(2026, 2, 1)), (updated.Name, updated.Active, updated.DateCreated));
 
             new PermissionRepository().Delete(permission.ID);
             Assert.Null(new PermissionRepository().GetPermission(permission.ID));
@@ -112,18 +120,23 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void GrantsAreAddedReadUpdatedWithTheTimeNowAndDeleted()
+        public void GrantsAreAddedReadUpdatedKeepingTheirCreationDateAndDeleted()
         {
             var groupPermission = new GroupPermission() { GroupID = 2, PermissionID = 2, Active = true, DateCreated = new DateTime(2026, 2, 1) };
             new GroupPermissionRepository().Add(groupPermission);
             Assert.Equal("Edit users", new GroupPermissionRepository().GetGroupPermission(groupPermission.ID).Permission.Name);
             Assert.Contains(new GroupPermissionRepository().GetAll(), gp => gp.ID == groupPermission.ID);
 
-            var before = DateTime.Now;
-            new GroupPermissionRepository().Update(new GroupPermission() { ID = groupPermission.ID, GroupID = 1, PermissionID = 1, Active = false });
+            new GroupPermissionRepository().Update(new GroupPermission()
+            {
+                ID = groupPermission.ID,
+                GroupID = 1,
+                PermissionID = 1,
+                Active = false,
+                DateCreated = groupPermission.DateCreated
+            });
             var updated = new GroupPermissionRepository().GetGroupPermission(groupPermission.ID);
-            Assert.Equal((1, 1, false), (updated.GroupID, updated.PermissionID, updated.Active));
-            Assert.InRange(updated.DateCreated, before, DateTime.Now);
+            Assert.Equal((1, 1, false, new DateTime(2026, 2, 1)), (updated.GroupID, updated.PermissionID, updated.Active, updated.DateCreated));
 
             new GroupPermissionRepository().Delete(groupPermission.ID);
             Assert.Null(new GroupPermissionRepository().GetGroupPermission(groupPermission.ID));
